@@ -12,7 +12,7 @@ public static class Scenes {
 	/// <summary>The object that holds the loaded scene's script; null in a scene of no script.</summary>
 	public static GameObject script;
 	static Dictionary<string, List<GameObject>> wiring;
-	static List<GameObject> hud;
+	static List<GameObject> hud = new List<GameObject> ();
 	static readonly string[] names = new[] { "LevelSelection", "MainMenu" }.Concat (Enumerable.Range (1, 8).Select (i => "Level" + i)).ToArray ();
 	static readonly string[] prefs = { "unlockLevel", "Ads", "ChartBoastPart", "trainDeRailed" };
 
