@@ -38,6 +38,7 @@ public class GamePlayScript : MonoBehaviour {
 	int loadingArrayLimit;
 	bool adsEnterOnce;
 	bool hornWait;
+	bool level8TrainPhase;
 	splineMove[] splineMoves;
 
 
@@ -296,7 +297,12 @@ public class GamePlayScript : MonoBehaviour {
 
 		}
 		Time.timeScale = 1;
-		showAll ();
+		// After the Level8 boarding the train controls come back, not the bus ones.
+		if (level8TrainPhase) {
+			showAllLevel8 ();
+		} else {
+			showAll ();
+		}
 		if (Application.loadedLevelName == "Level3") {
 			changeControlsButton.SetActive(true);
 		}
@@ -316,7 +322,7 @@ public class GamePlayScript : MonoBehaviour {
 	/// </summary>
 	public void hideAll () {
 		print ("hide all called");
-		if (Application.loadedLevelName == "Level1" || Application.loadedLevelName == "Level2" || Application.loadedLevelName == "Level4" || Application.loadedLevelName == "Level5") {
+		if (Application.loadedLevelName == "Level1" || Application.loadedLevelName == "Level2" || Application.loadedLevelName == "Level4" || Application.loadedLevelName == "Level5" || Application.loadedLevelName == "Level6") {
 			busControls.SetActive(false);
 			busOtherControls.SetActive(false);
 			handBrakeButton.SetActive(false);
@@ -335,6 +341,7 @@ public class GamePlayScript : MonoBehaviour {
 		if (Application.loadedLevelName == "Level8") {
 			busControls.SetActive(false);
 			busOtherControls.SetActive(false);
+			handBrakeButton.SetActive(false);
 			skipButton.SetActive(false);
 			trainSlider.SetActive (false);
 			trainHornButton.SetActive (false);
@@ -348,6 +355,7 @@ public class GamePlayScript : MonoBehaviour {
 	/// </summary>
 	public void showAllLevel8 () {
 		if (Application.loadedLevelName == "Level8") {
+			level8TrainPhase = true;
 			skipButton.SetActive(false);
 			busControls.SetActive(false);
 			busOtherControls.SetActive(true);
@@ -446,12 +454,13 @@ public class GamePlayScript : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Unlock progress adds one to the stored value, whichever level was just finished. The stored
-	/// value starts at 1, so finishing any level once gives 2. Replaying a level still adds one.
+	/// Unlock progress opens the level after the one just finished. The stored value starts at 1, so
+	/// finishing Level1 gives 2. Replaying a level that is already behind the progress leaves it as it is.
 	/// </summary>
 	public void showGameCompleteDialoug () {
 		Time.timeScale = 0.000001f;
-		PlayerPrefs.SetInt ("unlockLevel", PlayerPrefs.GetInt ("unlockLevel" , 1) + 1);
+		int finishedLevel = int.Parse (Application.loadedLevelName.Substring ("Level".Length));
+		PlayerPrefs.SetInt ("unlockLevel", Mathf.Max (PlayerPrefs.GetInt ("unlockLevel" , 1), finishedLevel + 1));
 		hideAll ();
 		GameObject.Find ("GP").GetComponent<AudioSource> ().Stop ();
 		if (Application.loadedLevelName == "Level3") {

@@ -87,6 +87,7 @@ public class LevelSelectionScript : MonoBehaviour {
 	}
 	public void level6Button () {
 		PelderixAdSdk.MelrovikAds.logScreen ("Level 6 clicked");
+		Destroy (GameObject.Find("MM"));
 		StartCoroutine(loadScreenDisplay());
 		Application.LoadLevel ("Level6");
 	}

@@ -99,6 +99,10 @@ namespace UnityEngine {
 		public static int Range (int min, int max) { return random.Next (min, max); }
 	}
 
+	public static class Mathf {
+		public static int Max (int a, int b) { return Math.Max (a, b); }
+	}
+
 	public enum KeyCode { Escape }
 
 	public static class Input {

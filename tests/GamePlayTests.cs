@@ -64,6 +64,10 @@ public class GamePlayTests : SceneTest {
 		Assert.Equal (new[] { 0f }, WalkerSpeeds ());
 		Assert.False (Game.skipButton.activeSelf);
 		Assert.True (Game.trainSlider.activeSelf && Game.trainHornButton.activeSelf);
+
+		Play ("pauseButtonPressed", "resumeGame");
+		Assert.True (Game.trainSlider.activeSelf && Game.trainHornButton.activeSelf);
+		Assert.False (Game.busControls.activeSelf);
 	}
 
 	[Fact]
@@ -119,6 +123,9 @@ public class GamePlayTests : SceneTest {
 		Assert.All (BusHud (), o => Assert.True (o.activeSelf));
 		Assert.False (Game.pauseDialoug.activeSelf);
 		Assert.True (Sound ("GP").isPlaying);
+
+		Play ("Level6", "okObjectiveButtonPressed", "pauseButtonPressed");
+		Assert.All (BusHud (), o => Assert.False (o.activeSelf));
 	}
 
 	[Fact]
@@ -150,13 +157,15 @@ public class GamePlayTests : SceneTest {
 	}
 
 	[Fact]
-	public void CompletingUnlocksOneMoreAndShowsTheCompleteDialog () {
+	public void CompletingTheFurthestLevelUnlocksOneMoreAndShowsTheCompleteDialog () {
 		PlayerPrefs.SetInt ("unlockLevel", 4);
-		Play ("Level1", "showGameCompleteDialoug");
+		Play ("Level4", "showGameCompleteDialoug");
 		Assert.Equal (5, PlayerPrefs.GetInt ("unlockLevel"));
 		Assert.True (Sound ("Level Complete").isPlaying);
 		Assert.Equal (1, Count ("interstitial asked for"));
 		Assert.True (Game.gameCompleteDialoug.activeSelf);
+		Play ("Level1", "showGameCompleteDialoug");
+		Assert.Equal (5, PlayerPrefs.GetInt ("unlockLevel"));
 	}
 
 	[Fact]
