@@ -7,7 +7,7 @@ public class GamePlayScript : MonoBehaviour {
 	public Sprite handBrakeUp;
 	public Sprite handBrakeDown;
 
-	int breakCounter;
+	int brakeCounter;
 	public GameObject changeCameraButton;
 	public GameObject[] allCameras;
 	int changeCameraCounter;
@@ -65,7 +65,7 @@ public class GamePlayScript : MonoBehaviour {
 	}
 	// Use this for initialization
 	void Start () {
-		breakCounter = 0;
+		brakeCounter = 0;
 		changeCameraCounter = 0;
 		controlCounter = 0;
 		PelderixAdSdk.MelrovikAds.destroyBanners ();
@@ -207,15 +207,15 @@ public class GamePlayScript : MonoBehaviour {
 	/// back to 0 after each release, so it only ever holds 0 or 1 between calls.
 	/// </summary>
 	public void handBrakePressed () {
-		breakCounter++;
-		if (breakCounter == 1) {
+		brakeCounter++;
+		if (brakeCounter == 1) {
 			handBrakeButton.GetComponent <Image>().sprite = handBrakeDown;
 			GameObject.Find ("CarMain").SendMessage ("HandBrakeDown");
 		}
-		if (breakCounter == 2) {
+		if (brakeCounter == 2) {
 			handBrakeButton.GetComponent <Image>().sprite = handBrakeUp;
 			GameObject.Find ("CarMain").SendMessage ("HandBrakeUp");
-			breakCounter = 0;
+			brakeCounter = 0;
 		}
 	}
 	/// <summary>
