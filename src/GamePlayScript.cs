@@ -11,7 +11,7 @@ public class GamePlayScript : MonoBehaviour {
 	public GameObject changeCameraButton;
 	public GameObject[] allCameras;
 	int changeCameraCounter;
-	int temp;
+	int previousCameraCounter;
 	public GameObject changeControlsButton;
 	public GameObject controlsWithButtons;
 	public GameObject controlsWithSteering;
@@ -223,14 +223,14 @@ public class GamePlayScript : MonoBehaviour {
 	/// the counter at 3, camera 3 is turned off, camera 0 is turned on and the counter wraps to 0.
 	/// </summary>
 	public void changeCameraAngle () {
-		temp = changeCameraCounter;
+		previousCameraCounter = changeCameraCounter;
 		changeCameraCounter++;
 		if (changeCameraCounter != 4) {
-			allCameras [temp].SetActive (false); 
+			allCameras [previousCameraCounter].SetActive (false); 
 			allCameras [changeCameraCounter].SetActive (true);
 		}
 		if (changeCameraCounter == 4) {
-			allCameras [temp].SetActive (false); 
+			allCameras [previousCameraCounter].SetActive (false); 
 			allCameras [0].SetActive (true);
 			changeCameraCounter = 0;
 		}
