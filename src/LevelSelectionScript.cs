@@ -11,7 +11,7 @@ public class LevelSelectionScript : MonoBehaviour {
 	public Sprite[] loadingScreens;
 	int playerPrefUnlockValue;
 	int loadingArrayLimit;
-	Color aplhaValue;
+	Color alphaValue;
 	Image img;
 
 	void Awake () {
